@@ -1,0 +1,29 @@
+/*
+ * Service for the AddUser protocol. Process returns a success status JSON without reading any
+ * request, and Requst parses JSON into AddUserReq, handed back as Req.
+ */
+using Microsoft.EntityFrameworkCore;
+using Newtonsoft.Json;
+using Server.SQL;
+using Server.System;
+
+namespace Server.Service {
+    public class AddUser : AbstractService {
+        public override Protocol ProtocolValue() {
+            return Protocol.AddUser;
+        }
+
+        public override string Process() {
+            ErrorResp errorResp = new ErrorResp();
+            string json;
+
+            json = new ErrorResp { status = (int)Error.success }.ToJson();
+
+            return json;
+        }
+
+        public override Req Requst(string json) {
+            return JsonConvert.DeserializeObject<AddUserReq>(json);
+        }
+    }
+}

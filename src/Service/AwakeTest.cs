@@ -1,0 +1,28 @@
+/*
+ * Service for protocol Test (0). Process returns a success status JSON without reading any
+ * request, and Requst parses JSON into AwakeTestReq, handed back as Req.
+ */
+using Microsoft.EntityFrameworkCore;
+using Newtonsoft.Json;
+using Server.SQL;
+using Server.System;
+
+namespace Server.Service {
+    public class AwakeTest : AbstractService {
+        public override Protocol ProtocolValue() {
+            return Protocol.Test;
+        }
+
+        public override string Process() {
+            ErrorResp errorResp = new ErrorResp();
+            string json;
+
+            json = new ErrorResp { status = (int)Error.success }.ToJson();
+            return json;
+        }
+
+        public override Req Requst(string json) {
+            return JsonConvert.DeserializeObject<AwakeTestReq>(json);
+        }
+    }
+}

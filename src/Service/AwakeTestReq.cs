@@ -1,0 +1,12 @@
+/*
+ * AwakeTest request that always reports every field as received.
+ */
+using Server.System;
+
+namespace Server.Service {
+    public class AwakeTestReq : Req {
+        public override bool IsReceivedAllField() {
+            return true;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+/*
+ * Service for the Downlode protocol (100). Process returns a success status JSON, and Requst
+ * parses JSON into DownlodeReq, whose version field decides completeness.
+ */
+using Microsoft.EntityFrameworkCore;
+using Newtonsoft.Json;
+using Server.SQL;
+using Server.System;
+
+namespace Server.Service {
+    public class Downlode : AbstractService {
+        public override Protocol ProtocolValue() {
+            return Protocol.Downlode;
+        }
+
+        public override string Process() {
+            ErrorResp errorResp = new ErrorResp();
+            string json;
+
+            json = new ErrorResp { status = (int)Error.success }.ToJson();
+
+            return json;
+        }
+
+        public override Req Requst(string json) {
+            return JsonConvert.DeserializeObject<DownlodeReq>(json);
+        }
+    }
+}
