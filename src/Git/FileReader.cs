@@ -53,7 +53,7 @@ namespace Server.Git {
 
                 // The package is disposed at the end of each loop pass, before the next file is
                 // opened.
-                using var package = new ExcelPackage(fileInfo.FullName);
+                using var package = new ExcelPackage(fileInfo);
 
                 foreach (ExcelWorksheet worksheet in package.Workbook.Worksheets) {
                     if (worksheet == null)
