@@ -3,6 +3,8 @@
  * logged as a DynamicData row in the local database and answered with a success status JSON. Init
  * creates the Downlode and AddUser services, and addProtocol gives each of them its own Crypto.
  */
+using System.IO;
+using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Http.Extensions;
@@ -46,9 +48,9 @@ namespace Server.System {
             ret = new ErrorResp { status = (int)Error.success }.ToJson();
 
             // Each request adds one row, with index Error.None (0), the path without its slash as
-            // the name, and the serialized request as data. Insert saves at once.
+            // the name, and the serialized query as data. Insert saves at once.
             new DynamicDataSQL().Insert(new DynamicData {
-                data = JsonConvert.SerializeObject(request),
+                data = JsonConvert.SerializeObject(param),
                 name = path,
                 index = (int)Error.None
             });
@@ -66,6 +68,14 @@ namespace Server.System {
         public static void addProtocol(AbstractService abstractService) {
             // Each service receives a separate Crypto instance.
             abstractService.crypto = new Crypto();
+        }
+    }
+
+    public static class HttpRequestExtensions {
+        // Reads the body as a string, such as user=b&pw=1, and makes it the request's query.
+        public static async Task StringBodyToQueryAsync(this HttpRequest request) {
+            using StreamReader reader = new StreamReader(request.Body);
+            request.Query = new QueryCollection(QueryHelpers.ParseQuery(await reader.ReadToEndAsync()));
         }
     }
 }
