@@ -37,6 +37,12 @@ namespace Server.Tests {
             File.WriteAllText(Path.Combine(folder, "notes.txt"), "not a workbook");
             File.WriteAllText(Path.Combine(folder, "upper.XLSX"), "not a workbook");
             Assert.True(new ExcelManager().ExcelLoad(folder));
+
+            using (ExcelPackage package = new ExcelPackage(new FileInfo(Path.Combine(folder, "empty.xlsx")))) {
+                package.Workbook.Worksheets.Add("empty");
+                package.Save();
+            }
+            Assert.True(new ExcelManager().ExcelLoad(folder));
         }
 
         [Fact]

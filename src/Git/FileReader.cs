@@ -1,7 +1,7 @@
 /*
  * Describes a parsed sheet and loads spreadsheets. ExcelLoad opens each .xlsx file in one
- * directory with EPPlus and reads the first three rows of every worksheet, taking the trimmed text
- * of each cell. Play returns false when Init fails and true otherwise.
+ * directory with EPPlus and reads the first three rows of every non-empty worksheet, taking the
+ * trimmed text of each cell. Play returns false when Init fails and true otherwise.
  */
 using OfficeOpenXml;
 using System.Collections.Generic;
@@ -56,7 +56,8 @@ namespace Server.Git {
                 using var package = new ExcelPackage(fileInfo);
 
                 foreach (ExcelWorksheet worksheet in package.Workbook.Worksheets) {
-                    if (worksheet == null)
+                    // An empty worksheet has no Dimension and is skipped.
+                    if (worksheet?.Dimension == null)
                         continue;
                     // EPPlus rows and columns start at 1. Row 1 is read across every column up to
                     // Dimension.End.Column, while rows 2 and 3 break after column 1.
