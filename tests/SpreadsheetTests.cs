@@ -20,6 +20,7 @@ namespace Server.Tests {
             worksheet.Cells[1, 2].Value = " name ";
             worksheet.Cells[2, 1].Value = "int";
             worksheet.Cells[3, 1].Value = 7;
+            package.Workbook.Worksheets.Add("empty");
             package.Save();
         }
 
@@ -36,12 +37,6 @@ namespace Server.Tests {
             WriteWorkbook(Path.Combine(folder, "items.xlsx"));
             File.WriteAllText(Path.Combine(folder, "notes.txt"), "not a workbook");
             File.WriteAllText(Path.Combine(folder, "upper.XLSX"), "not a workbook");
-            Assert.True(new ExcelManager().ExcelLoad(folder));
-
-            using (ExcelPackage package = new ExcelPackage(new FileInfo(Path.Combine(folder, "empty.xlsx")))) {
-                package.Workbook.Worksheets.Add("empty");
-                package.Save();
-            }
             Assert.True(new ExcelManager().ExcelLoad(folder));
         }
 
