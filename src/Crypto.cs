@@ -32,12 +32,10 @@ public class Crypto {
     #region API 통신 시 암호화
 
     public string Encrypto(string encrypt) {
-        encrypt = Encrypt(encrypt);
-        return encrypt;
+        return Encrypt(encrypt);
     }
     public string Decrypto(string cipherText) {
-        cipherText = Decrypt(cipherText);
-        return cipherText;
+        return Decrypt(cipherText);
     }
 
     public string Encrypt(string plainText) {
@@ -74,15 +72,12 @@ public class Crypto {
         // STATICS.PATTERN.
         MatchCollection matchList = Regex.Matches(text, @"@@(.{1})decrypt\(""(.*?)\)##(\1)@@");
         HashSet<string> set = new HashSet<string>();
-
-        int len = matchList.Count;
         for (int i = matchList.Count - 1; i >= 0; i--) {
             string answer = matchList[i].ToString();
 
             if (set.Contains(answer))
                 continue;
             string front = StringUtils.CutsString(answer, 2, answer.Length - 2);
-            string back = StringUtils.CutsString(answer, answer.Length - 4, answer.Length - 4);
 
             // Every occurrence of the marked span is replaced by the CutsString result wrapped in
             // double quotes.
@@ -100,16 +95,12 @@ public class Crypto {
 
         const string DecryptoKey = "<SCHEMA_KEY_PLACEHOLDER>";
         byte[] keyArray = Encoding.UTF8.GetBytes(DecryptoKey);
-        var RijndaelCipher = new Org.BouncyCastle.Crypto.Engines.RijndaelEngine();
-
-        byte[] RijndaelKey = keyArray;
-
         // Both schema methods build the same cipher from the same constant key, which is what lets
         // EncryptSchema output be read back by DecryptSchema.
         var RijndaelBlockCipher =
             Org.BouncyCastle.Security.CipherUtilities.GetCipher("Rijndael/ECB/PKCS7");
 
-        var CipherKeyParameter = new KeyParameter(RijndaelKey);
+        var CipherKeyParameter = new KeyParameter(keyArray);
 
         RijndaelBlockCipher.Init(false, CipherKeyParameter);
         // The input must be Base64, or Convert.FromBase64String throws FormatException before any
@@ -133,13 +124,9 @@ public class Crypto {
 
         const string DecryptoKey = "<SCHEMA_KEY_PLACEHOLDER>";
         byte[] keyArray = Encoding.UTF8.GetBytes(DecryptoKey);
-        var RijndaelCipher = new Org.BouncyCastle.Crypto.Engines.RijndaelEngine();
-
-        byte[] key = keyArray;
-
         var cipher = Org.BouncyCastle.Security.CipherUtilities.GetCipher("Rijndael/ECB/PKCS7");
 
-        var cipherKeyParameter = new KeyParameter(key);
+        var cipherKeyParameter = new KeyParameter(keyArray);
 
         cipher.Init(true, cipherKeyParameter);
         byte[] textToDecryptByte = Encoding.UTF8.GetBytes(textToEncrypt);

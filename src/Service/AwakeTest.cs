@@ -14,11 +14,7 @@ namespace Server.Service {
         }
 
         public override string Process() {
-            ErrorResp errorResp = new ErrorResp();
-            string json;
-
-            json = new ErrorResp { status = (int)Error.success }.ToJson();
-            return json;
+            return new ErrorResp { status = (int)Error.success }.ToJson();
         }
 
         public override Req Requst(string json) {

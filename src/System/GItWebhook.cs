@@ -16,17 +16,11 @@ namespace Server.System {
         #region API 접속
 
         public static string Process(HttpContext context) {
-            string ret ="";
-            var request = context.Request;
-
             var req = context.Request;
 
             if (req == null) {
                 return successResp.ToJson();
             }
-
-            // Substring(1) drops the leading slash of the request path.
-            string push = request.Path.Value.Substring(1);
 
             return successResp.ToJson();
         }

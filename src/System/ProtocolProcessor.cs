@@ -30,8 +30,7 @@ namespace Server.System {
             var request = context.Request;
 
             if(request == null) {
-                ret = new ErrorResp { status = (int)Error.success }.ToJson();
-                return ret;
+                return new ErrorResp { status = (int)Error.success }.ToJson();
             }
 
             string method = request.Method;
