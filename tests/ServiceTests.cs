@@ -6,9 +6,9 @@ namespace Server.Tests {
     public class ServiceTests {
         [Fact]
         public void ServicesParseTheirRequestsAndAnswerSuccess() {
-            Assert.Equal(Protocol.Test, Assert.IsType<AwakeTestReq>(new AwakeTest().Requst("{\"cmd\":0}")).cmd);
-            Assert.Equal(Protocol.AddUser, Assert.IsType<AddUserReq>(new AddUser().Requst("{\"cmd\":1}")).cmd);
-            DownlodeReq req = Assert.IsType<DownlodeReq>(new Downlode().Requst("{\"cmd\":100,\"version\":\"1.0\"}"));
+            Assert.Equal(Protocol.Test, Assert.IsType<AwakeTestReq>(new AwakeTest().Request("{\"cmd\":0}")).cmd);
+            Assert.Equal(Protocol.AddUser, Assert.IsType<AddUserReq>(new AddUser().Request("{\"cmd\":1}")).cmd);
+            DownlodeReq req = Assert.IsType<DownlodeReq>(new Downlode().Request("{\"cmd\":100,\"version\":\"1.0\"}"));
             Assert.Equal(Protocol.Downlode, req.cmd);
             Assert.True(req.IsReceivedAllField());
 
@@ -18,7 +18,7 @@ namespace Server.Tests {
 
         [Fact]
         public void DownlodeRequestWithoutVersionIsIncomplete() {
-            Assert.False(new Downlode().Requst("{\"cmd\":100}").IsReceivedAllField());
+            Assert.False(new Downlode().Request("{\"cmd\":100}").IsReceivedAllField());
         }
     }
 }

@@ -1,6 +1,6 @@
 /*
  * Service for protocol Test (0). Process returns a success status JSON without reading any
- * request, and Requst parses JSON into AwakeTestReq, handed back as Req.
+ * request, and Request parses JSON into AwakeTestReq, handed back as Req.
  */
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
@@ -17,7 +17,7 @@ namespace Server.Service {
             return new ErrorResp { status = (int)Error.success }.ToJson();
         }
 
-        public override Req Requst(string json) {
+        public override Req Request(string json) {
             return JsonConvert.DeserializeObject<AwakeTestReq>(json);
         }
     }

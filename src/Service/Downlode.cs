@@ -1,5 +1,5 @@
 /*
- * Service for the Downlode protocol (100). Process returns a success status JSON, and Requst
+ * Service for the Downlode protocol (100). Process returns a success status JSON, and Request
  * parses JSON into DownlodeReq, whose version field decides completeness.
  */
 using Microsoft.EntityFrameworkCore;
@@ -17,7 +17,7 @@ namespace Server.Service {
             return new ErrorResp { status = (int)Error.success }.ToJson();
         }
 
-        public override Req Requst(string json) {
+        public override Req Request(string json) {
             return JsonConvert.DeserializeObject<DownlodeReq>(json);
         }
     }

@@ -6,6 +6,6 @@ namespace Server.System {
         public Crypto crypto;
         public abstract Protocol ProtocolValue();
         public abstract string Process();
-        public abstract Req Requst(string json);
+        public abstract Req Request(string json);
     }
 }
