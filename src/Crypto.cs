@@ -129,13 +129,13 @@ public class Crypto {
         var cipherKeyParameter = new KeyParameter(keyArray);
 
         cipher.Init(true, cipherKeyParameter);
-        byte[] textToDecryptByte = Encoding.UTF8.GetBytes(textToEncrypt);
+        byte[] textToEncryptByte = Encoding.UTF8.GetBytes(textToEncrypt);
         // The result is the Base64 form of the ciphertext. Passing it to DecryptSchema gives the
         // original text back.
-        return Convert.ToBase64String(cipher.DoFinal(textToDecryptByte));
+        return Convert.ToBase64String(cipher.DoFinal(textToEncryptByte));
     }
     #endregion
-    #region NEXT
+    #region SHA256 hash
 
     public string SHA256Hash(string data) {
         using SHA256Managed sha = new SHA256Managed();

@@ -9,13 +9,13 @@ using System.IO;
 
 namespace Server.Git {
     public class sheet {
-        #region item nem
+        #region item name
         public string name { get; }
         #endregion
-        #region item name
+        #region item variable
         public List<string> variable { get; }
         #endregion
-        #region item name
+        #region item type
         public List<string> type { get; }
         #endregion
         #region data
